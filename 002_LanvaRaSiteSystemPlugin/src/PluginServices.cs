@@ -1,0 +1,113 @@
+using System;
+using System.Reflection;
+using System.IO;
+using LanvaRa.SiteSystem.Plugin.Types;
+
+namespace LanvaRa.SiteSystem.Plugin
+{
+	public interface IPluginHost
+	{
+		AvailablePlugins AvailablePlugins
+		{
+			get; set;
+		}
+	}
+
+	public class PluginServices : IPluginHost
+	{
+		private AvailablePlugins colAvailablePlugins = new AvailablePlugins();
+
+		public PluginServices()
+		{
+		}
+
+		public AvailablePlugins AvailablePlugins
+		{
+			get	{	return colAvailablePlugins; }
+			set	{	colAvailablePlugins = value; }
+		}
+
+		public void FindPlugins(Process process)
+		{
+			FindPlugins(process, AppDomain.CurrentDomain.BaseDirectory);
+		}
+
+		public void FindPlugins(Process process, string Path)
+		{
+			// Clearing first means a second scan replaces the earlier list, and the earlier
+			// add-ons are dropped without being disposed.
+			colAvailablePlugins.Clear();
+
+			string[] FilesToSearch = Directory.GetFiles(Path);
+			string FileName;
+			FileInfo fileInfo;
+
+			foreach (string filePath in FilesToSearch)
+			{
+				FileName = filePath;
+				fileInfo = new FileInfo(FileName);
+
+				// The extension check is case-sensitive, so a file ending in ".DLL" is skipped.
+				if (fileInfo.Extension.Equals(".dll"))
+				{
+					AddPlugin(FileName, process);
+				}
+			}
+		}
+
+		public void ClosePlugins()
+		{
+			foreach (AvailablePlugin plugin in colAvailablePlugins)
+			{
+				plugin.Instance.Dispose();
+				plugin.Instance = null;
+			}
+
+			colAvailablePlugins.Clear();
+		}
+
+		private void AddPlugin(string FileName, Process process)
+		{
+			Assembly Asm = Assembly.LoadFrom(FileName);
+			Type[] Types = Asm.GetTypes();
+			Type type;
+			Type typeInterface;
+
+			foreach (Type tempType in Types)
+			{
+				type = tempType;
+
+				if (type.IsPublic)
+				{
+					if (!(type.IsAbstract))
+					{
+						// The interface is matched by full name, ignoring case, so a type
+						// qualifies even when its contract comes from another loaded copy of the
+						// assembly.
+						typeInterface = type.GetInterface("LanvaRa.SiteSystem.Plugin.IPlugin", true);
+
+						if (typeInterface != null)
+						{
+							AvailablePlugin newPlugin = new AvailablePlugin();
+
+							newPlugin.AssemblyPath = FileName;
+							newPlugin.Instance = (IPlugin)Activator.CreateInstance(Asm.GetType(type.ToString()));
+							// Host and process are set before Initialize so the add-on can use
+							// them there; an exception thrown here stops the scan.
+							newPlugin.Instance.Host = this;
+							newPlugin.Instance.Process = process;
+							newPlugin.Instance.Initialize();
+
+							colAvailablePlugins.Add(newPlugin);
+							newPlugin = null;
+						}
+
+						typeInterface = null;
+					}
+				}
+			}
+
+			Asm = null;
+		}
+	}
+}
