@@ -1,0 +1,6 @@
+namespace LanvaRa.SiteSystem
+{
+	public class Process
+	{
+	}
+}
