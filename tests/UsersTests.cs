@@ -1,3 +1,5 @@
+using System;
+using System.Security.Cryptography;
 using System.Xml;
 using LanvaRa.SiteSystem.Data.Users;
 using Xunit;
@@ -47,12 +49,18 @@ namespace LanvaRa.SiteSystem.Tests
 		[Fact]
 		public void PasswordIsStoredAsItsHash()
 		{
-			User user = NewUserList().Create("ann");
-			user.Password = "secret";
+			UserList users = NewUserList();
+			User ann = users.Create("ann");
+			ann.Password = "secret";
+			User bob = users.Create("bob");
+			bob.Password = "secret";
 
-			string stored = user.Node["password"].InnerText;
-			Assert.NotEqual("secret", stored);
-			Assert.Equal("secret".GetHashCode().ToString(), stored);
+			//The hash can be checked again from its salt, and the same password gets another salt
+			string stored = ann.Node["password"].InnerText;
+			string[] parts = stored.Split(':');
+			byte[] hash = Rfc2898DeriveBytes.Pbkdf2("secret", Convert.FromBase64String(parts[0]), 600000, HashAlgorithmName.SHA256, 32);
+			Assert.Equal(Convert.ToBase64String(hash), parts[1]);
+			Assert.NotEqual(stored, bob.Node["password"].InnerText);
 		}
 
 		[Fact]

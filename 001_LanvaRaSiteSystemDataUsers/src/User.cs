@@ -25,7 +25,10 @@ namespace LanvaRa.SiteSystem.Data.Users
 		{
 			set
 			{
-				LanvaRa.SiteSystem.Library.CommonXml.GetNode(Node, "password").InnerText = value.GetHashCode().ToString();
+				//A salted PBKDF2 hash, stored as the salt and the hash in Base64, split by a colon
+				byte[] salt = System.Security.Cryptography.RandomNumberGenerator.GetBytes(16);
+				byte[] hash = System.Security.Cryptography.Rfc2898DeriveBytes.Pbkdf2(value, salt, 600000, System.Security.Cryptography.HashAlgorithmName.SHA256, 32);
+				LanvaRa.SiteSystem.Library.CommonXml.GetNode(Node, "password").InnerText = System.Convert.ToBase64String(salt) + ":" + System.Convert.ToBase64String(hash);
 			}
 		}
 		public User(System.Xml.XmlNode node) : base(node)
