@@ -81,12 +81,13 @@ namespace LanvaRa.SiteSystem.Tests
 
 		public PluginTests()
 		{
-			//A folder with a copy of this assembly, which holds TestPlugin, and a file that is no assembly
+			//A folder with a copy of this assembly, which holds TestPlugin, and files that are no assembly
 			Directory.CreateDirectory(m_Folder);
 			string assemblyPath = typeof(TestPlugin).Assembly.Location;
 			m_CopyPath = Path.Combine(m_Folder, Path.GetFileName(assemblyPath));
 			File.Copy(assemblyPath, m_CopyPath);
 			File.WriteAllText(Path.Combine(m_Folder, "notes.txt"), "not an add-on");
+			File.WriteAllText(Path.Combine(m_Folder, "native.dll"), "no .NET assembly");
 			m_Services.FindPlugins(m_Process, m_Folder);
 		}
 

@@ -68,8 +68,19 @@ namespace LanvaRa.SiteSystem.Plugin
 
 		private void AddPlugin(string FileName, Process process)
 		{
-			Assembly Asm = Assembly.LoadFrom(FileName);
-			Type[] Types = Asm.GetTypes();
+			Assembly Asm;
+			Type[] Types;
+
+			try
+			{
+				Asm = Assembly.LoadFrom(FileName);
+				Types = Asm.GetTypes();
+			}
+			catch (Exception e) when (e is BadImageFormatException || e is FileLoadException || e is ReflectionTypeLoadException)
+			{
+				// Not a loadable .NET assembly, such as a native library: skip it.
+				return;
+			}
 			Type type;
 			Type typeInterface;
 
