@@ -34,9 +34,9 @@ namespace LanvaRa.SiteSystem.Plugin
 
 		public void FindPlugins(Process process, string Path)
 		{
-			// Clearing first means a second scan replaces the earlier list, and the earlier
-			// add-ons are dropped without being disposed.
-			colAvailablePlugins.Clear();
+			// Closing first means a second scan replaces the earlier list, and the earlier
+			// add-ons are disposed.
+			ClosePlugins();
 
 			string[] FilesToSearch = Directory.GetFiles(Path);
 			string FileName;
@@ -47,8 +47,8 @@ namespace LanvaRa.SiteSystem.Plugin
 				FileName = filePath;
 				fileInfo = new FileInfo(FileName);
 
-				// The extension check is case-sensitive, so a file ending in ".DLL" is skipped.
-				if (fileInfo.Extension.Equals(".dll"))
+				// The extension check ignores case, so a file ending in ".DLL" is loaded too.
+				if (fileInfo.Extension.Equals(".dll", StringComparison.OrdinalIgnoreCase))
 				{
 					AddPlugin(FileName, process);
 				}
