@@ -19,12 +19,14 @@ namespace LanvaRa.SiteSystem.Data.Users
 		public void Remove(int index)
 		{
 			Group group = this[index];
-			ParentNode.RemoveChild(group.Node);
+			if (group != null)
+				ParentNode.RemoveChild(group.Node);
 		}
 		public void Remove(string name)
 		{
 			Group group = this[name];
-			ParentNode.RemoveChild(group.Node);
+			if (group != null)
+				ParentNode.RemoveChild(group.Node);
 		}
 		public void Clear()
 		{

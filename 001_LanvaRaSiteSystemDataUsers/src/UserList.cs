@@ -19,12 +19,14 @@ namespace LanvaRa.SiteSystem.Data.Users
 		public void Remove(int index)
 		{
 			User owner = this[index];
-			ParentNode.RemoveChild(owner.Node);
+			if (owner != null)
+				ParentNode.RemoveChild(owner.Node);
 		}
 		public void Remove(string name)
 		{
 			User owner = this[name];
-			ParentNode.RemoveChild(owner.Node);
+			if (owner != null)
+				ParentNode.RemoveChild(owner.Node);
 		}
 		public User this[int index]
 		{
