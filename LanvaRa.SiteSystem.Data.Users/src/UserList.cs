@@ -9,35 +9,35 @@ namespace LanvaRa.SiteSystem.Data.Users
 		}
 		public User Create(string login)
 		{
-			//Create the owner
-			XmlNode ownerNode = Document.CreateElement("user");
-			ParentNode.AppendChild(ownerNode);
-			User owner = new User(ownerNode);
-			owner.Login = login;
-			return owner;
+			//Create the user
+			XmlNode userNode = Document.CreateElement("user");
+			ParentNode.AppendChild(userNode);
+			User user = new User(userNode);
+			user.Login = login;
+			return user;
 		}
 		public void Remove(int index)
 		{
-			User owner = this[index];
-			if (owner != null)
-				ParentNode.RemoveChild(owner.Node);
+			User user = this[index];
+			if (user != null)
+				ParentNode.RemoveChild(user.Node);
 		}
 		public void Remove(string name)
 		{
-			User owner = this[name];
-			if (owner != null)
-				ParentNode.RemoveChild(owner.Node);
+			User user = this[name];
+			if (user != null)
+				ParentNode.RemoveChild(user.Node);
 		}
 		public User this[int index]
 		{
 			get
 			{
 				string xmlPath = string.Format("user[{0}]", index + 1);
-				XmlNode ownerNode = ParentNode.SelectSingleNode(xmlPath);
-				if (ownerNode!=null)
+				XmlNode userNode = ParentNode.SelectSingleNode(xmlPath);
+				if (userNode!=null)
 				{
-					User owner = new User(ownerNode);
-					return owner;
+					User user = new User(userNode);
+					return user;
 				}
 				else 
 					return null;
@@ -48,11 +48,11 @@ namespace LanvaRa.SiteSystem.Data.Users
 			get
 			{
 				string xmlPath = string.Format("user[login='{0}']", LanvaRa.SiteSystem.Library.Common.CleanToSafeString(name));
-				XmlNode ownerNode = ParentNode.SelectSingleNode(xmlPath);
-				if (ownerNode!=null)
+				XmlNode userNode = ParentNode.SelectSingleNode(xmlPath);
+				if (userNode!=null)
 				{
-					User owner = new User(ownerNode);
-					return owner;
+					User user = new User(userNode);
+					return user;
 				}
 				else 
 					return null;
