@@ -81,13 +81,10 @@ namespace LanvaRa.SiteSystem.Plugin
 				// Not a loadable .NET assembly, such as a native library: skip it.
 				return;
 			}
-			Type type;
 			Type typeInterface;
 
-			foreach (Type tempType in Types)
+			foreach (Type type in Types)
 			{
-				type = tempType;
-
 				if (type.IsPublic)
 				{
 					if (!(type.IsAbstract))
